@@ -6,11 +6,10 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using static Scenes;
 
-string Loaded()
+string Loaded(float time = 0)
 {
-    var time = 0f;
     for (; SceneManager.loadedScene == null; time += .02f) Engine.Frame(.02f);
-    return $"{SceneManager.loadedScene} loaded {time:0.00} s later";
+    return $"{SceneManager.loadedScene} loaded at {time:0.00} s";
 }
 
 var boi = ForceWalker();
@@ -48,7 +47,7 @@ Input.held.Add(KeyCode.W);
 Run(.5f);
 Console.WriteLine($"Movement2: cursor visible {Cursor.visible}; mouse (45, 10) then (0, 10), camera turned {player.mainCamera.transform.localEulerAngles}; W held 0.5 s, velocity {player.GetComponent<Rigidbody>().velocity}");
 while (GameObject.Find("Fade(Clone)") == null) Engine.Frame(.02f);
-Console.WriteLine($"Level end at x 6: fade spawned with the player at {player.transform.position}, {Loaded()}");
+Console.WriteLine($"Level end at x 6: fade spawned at 0 s with the player at {player.transform.position}, {Loaded()}");
 
 Engine.Reset();
 Add<Image>("In").gameObject.AddComponent<FadeIn>();
@@ -65,13 +64,13 @@ Run(4);
 Console.WriteLine($"Menu button \"quit\": quit asked {Application.quitRequested}, fade spawned {GameObject.Find("Fade(Clone)") != null}");
 menu.MenuButtons("Level1");
 Run(1);
-Console.WriteLine($"Menu button \"Level1\": fade alpha {Alpha("Fade(Clone)"):0.00} 1 s on, {Loaded()}");
+Console.WriteLine($"Menu button \"Level1\" at 0 s: fade alpha {Alpha("Fade(Clone)"):0.00} at 1 s, {Loaded(1)}");
 
 Engine.Reset();
 var click = Add<MenuTest>("Continue");
 (click.Fade, click.SceneToLoad) = (FadePrefab(), "Level1");
 Input.clicked = true;
-Console.WriteLine($"Click to continue: {Loaded()}");
+Console.WriteLine($"Click to continue at 0 s: {Loaded()}");
 
 Engine.Reset();
 Add<loadmenu>("Boot");
