@@ -9,13 +9,14 @@ public class MenuTest : MonoBehaviour
 
     public string SceneToLoad;
 
+    bool loading;
+
     // Update is called once per frame
     void Update()
     {
-        if (Input.GetMouseButtonDown(0))
+        if (Input.GetMouseButtonDown(0) && !loading)
         {
-            // Every click starts another coroutine, so repeated clicks spawn extra fade objects
-            // and scene loads.
+            loading = true;
             StartCoroutine("Wait");
         }
     }

@@ -75,7 +75,7 @@ public class MoveBoi : MonoBehaviour
         // The camera is snapped onto the character each frame, so the character should not be the
         // camera's parent.
         mainCamera.transform.position = character.transform.position;
-        mainCamera.transform.localEulerAngles = new Vector3(yrotation, xrotation, 0);
+        mainCamera.transform.localEulerAngles = new Vector3(-yrotation, xrotation, 0);
         // The character only takes yaw, keeping its body upright while the camera also pitches.
         character.transform.localEulerAngles = new Vector3(0, xrotation, 0);
     }

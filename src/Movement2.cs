@@ -42,14 +42,15 @@ public class Movement2 : MonoBehaviour
         }
         if ((Input.GetKey(KeyCode.RightArrow) || Input.GetKey(KeyCode.D)))
         {
-            // Strafing replaces the whole velocity, vertical part included, and as it runs later
-            // it overrides forward or back input held at the same time.
-            gameObject.GetComponent<Rigidbody>().velocity = mainCamera.transform.right * walkspeed;
+            // Only the sideways part is set, so falling and walking go on.
+            var speed = Vector3.Dot(gameObject.GetComponent<Rigidbody>().velocity, mainCamera.transform.right);
+            gameObject.GetComponent<Rigidbody>().velocity += mainCamera.transform.right * (walkspeed - speed);
             
         }
         if ((Input.GetKey(KeyCode.LeftArrow) || Input.GetKey(KeyCode.A)))
         {
-            gameObject.GetComponent<Rigidbody>().velocity = mainCamera.transform.right * -walkspeed;
+            var speed = Vector3.Dot(gameObject.GetComponent<Rigidbody>().velocity, mainCamera.transform.right);
+            gameObject.GetComponent<Rigidbody>().velocity += mainCamera.transform.right * (-walkspeed - speed);
         }
         
         xrotation += Input.GetAxis("Mouse X")*rotationsens;

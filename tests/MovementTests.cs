@@ -32,21 +32,21 @@ public class MovementTests : SceneTest
         Near(0, 10, 0, walker.character.transform.localEulerAngles);
         Input.axes["Mouse Y"] = 15;
         Run(.02f);
-        Near(40, 10, 0, walker.mainCamera.transform.localEulerAngles);
+        Near(-40, 10, 0, walker.mainCamera.transform.localEulerAngles);
     }
 
-    // Yaw 90 as above; strafing drops the upward 2 that walking keeps.
+    // Yaw 90 as above; strafing keeps the forward 1, and all the upward 2.
     [Theory]
     [InlineData(KeyCode.UpArrow, 4, 2, 0)]
     [InlineData(KeyCode.S, -4, 2, 0)]
-    [InlineData(KeyCode.D, 0, 0, -4)]
-    [InlineData(KeyCode.LeftArrow, 0, 0, 4)]
+    [InlineData(KeyCode.D, 1, 2, -4)]
+    [InlineData(KeyCode.LeftArrow, 1, 2, 4)]
     public void VelocityWalkingSetsTheVelocityFromTheCamera(KeyCode key, float x, float y, float z)
     {
         var walker = VelocityWalker();
         Input.axes["Mouse X"] = 45;
         Run(.02f);
-        walker.GetComponent<Rigidbody>().velocity = new Vector3(0, 2, 0);
+        walker.GetComponent<Rigidbody>().velocity = new Vector3(1, 2, 0);
         Input.held.Add(key);
         Run(.02f);
         Near(x, y, z, walker.GetComponent<Rigidbody>().velocity);
