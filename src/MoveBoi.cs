@@ -27,7 +27,6 @@ public class MoveBoi : MonoBehaviour
             // Speed is measured along the pressed direction only, so force stops once that
             // component exceeds 3 while other motion is left alone.
             var speed = Vector3.Dot(character.GetComponent<Rigidbody>().velocity, mainCamera.GetComponent<Rigidbody>().transform.forward);
-            var y = gameObject.GetComponent<Rigidbody>().velocity.y;
           if (speed <= 3)
             {
                 character.GetComponent<Rigidbody>().AddForce(mainCamera.transform.forward*40);
@@ -38,7 +37,6 @@ public class MoveBoi : MonoBehaviour
         if ((Input.GetKey(KeyCode.DownArrow) || Input.GetKey(KeyCode.S)))
         {
             var speed = Vector3.Dot(character.GetComponent<Rigidbody>().velocity, -mainCamera.GetComponent<Rigidbody>().transform.forward);
-            var y = gameObject.GetComponent<Rigidbody>().velocity.y;
             if (speed <= 3)
             {
                 character.GetComponent<Rigidbody>().AddForce(mainCamera.transform.forward * -40);
@@ -47,7 +45,6 @@ public class MoveBoi : MonoBehaviour
         if ((Input.GetKey(KeyCode.RightArrow) || Input.GetKey(KeyCode.D)))
         {
             var speed = Vector3.Dot(character.GetComponent<Rigidbody>().velocity, mainCamera.GetComponent<Rigidbody>().transform.right);
-            var y = gameObject.GetComponent<Rigidbody>().velocity.y;
             if (speed <= 3)
             {
                 character.GetComponent<Rigidbody>().AddForce(mainCamera.transform.right * 40);
@@ -56,7 +53,6 @@ public class MoveBoi : MonoBehaviour
         if ((Input.GetKey(KeyCode.LeftArrow) || Input.GetKey(KeyCode.A)))
         {
             var speed = Vector3.Dot(character.GetComponent<Rigidbody>().velocity, -mainCamera.GetComponent<Rigidbody>().transform.right);
-            var y = gameObject.GetComponent<Rigidbody>().velocity.y;
             if (speed <= 3)
             {
                 character.GetComponent<Rigidbody>().AddForce(mainCamera.transform.right * -40);
