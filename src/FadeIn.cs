@@ -30,7 +30,7 @@ public class FadeIn : MonoBehaviour
             Image.a = i;
             gameObject.GetComponent<Image>().color = Image;
             yield return new WaitForSeconds(.01f);
-            i -= 1f * 0.01f;
+            i -= 0.01f;
         }
     }
 }

@@ -31,7 +31,7 @@ public class FadeOut : MonoBehaviour
             Image.a = i;
             gameObject.GetComponent<Image>().color = Image;
             yield return new WaitForSeconds(0.01f);
-            i += 1f * 0.01f;
+            i += 0.01f;
         }
     }
 }
