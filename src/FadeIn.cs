@@ -26,9 +26,9 @@ public class FadeIn : MonoBehaviour
         // zero ensures alpha reaches fully transparent.
         for(float i = 1f; i > -0.05;)
         {
-            Color Image = gameObject.GetComponent<Image>().color;
-            Image.a = i;
-            gameObject.GetComponent<Image>().color = Image;
+            Color ImageColor = gameObject.GetComponent<Image>().color;
+            ImageColor.a = i;
+            gameObject.GetComponent<Image>().color = ImageColor;
             yield return new WaitForSeconds(.01f);
             i -= 0.01f;
         }

@@ -27,9 +27,9 @@ public class FadeOut : MonoBehaviour
         // last step reach full opacity.
         for(float i = 0f; i < 1.05;)
         {
-            Color Image = gameObject.GetComponent<Image>().color;
-            Image.a = i;
-            gameObject.GetComponent<Image>().color = Image;
+            Color ImageColor = gameObject.GetComponent<Image>().color;
+            ImageColor.a = i;
+            gameObject.GetComponent<Image>().color = ImageColor;
             yield return new WaitForSeconds(0.01f);
             i += 0.01f;
         }
